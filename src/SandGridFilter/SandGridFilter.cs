@@ -304,6 +304,7 @@ namespace Vector.CANalyzer.SandGridFilter
                         {
                             row.SetFilteredOut(true);
                         }
+                        filteredOut = hideList.Count;
                         return;
                     }
                     else

@@ -61,6 +61,18 @@ namespace Vector.CANalyzer.SandGridFilter.Tests
         }
 
         [Fact]
+        public void CounterShowsShownAndAllRowsAfterFiltering()
+        {
+            AddRow(_grid.Rows, "EngineData");
+            AddRow(_grid.Rows, "GearBoxInfo");
+            AddRow(_grid.Rows, "Brakes");
+
+            _filter.FilterText = "e*data|brakes";
+
+            Assert.Equal("2 / 3", _filter.Controls.Find("counter", true)[0].Text);
+        }
+
+        [Fact]
         public void FilterColumnRestrictsTheMatchAndHiddenSortColumnOrdersTheRows()
         {
             AddRow(_grid.Rows, "Bx");
