@@ -299,6 +299,10 @@ namespace Vector.CANalyzer.SandGridFilter
                             {
                                 hideList.Add(row);
                             }
+                            else
+                            {
+                                SetVisibleRekursive(row);
+                            }
                         }
                         foreach (GridRow row in hideList)
                         {
@@ -489,6 +493,7 @@ namespace Vector.CANalyzer.SandGridFilter
             if (TypeAheadTimer > 0)
             {
                 delayTimer.Interval = TypeAheadTimer;
+                delayTimer.SynchronizingObject = this;
                 delayTimer.Elapsed += DelayTimer_Elapsed;
             }
         }

@@ -56,6 +56,9 @@ namespace Vector.CANalyzer.SandGridFilter.Tests
             _filter.FilterText = "MANA*|gear?ox";
             Assert.Equal(new[] { "GearBoxInfo", "Brakes" }, ShownNames());
 
+            _filter.FilterText = "gear*|lights";
+            Assert.Equal(new[] { "GearBoxInfo", "Lights" }, ShownNames());
+
             _filter.FilterText = "";
             Assert.Equal(4, ShownNames().Length);
         }
