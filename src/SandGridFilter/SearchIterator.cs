@@ -46,9 +46,8 @@ namespace Vector.CANalyzer.SandGridFilter
         {
             foreach (GridRow row in _iterator)
             {
-                var gridRow = row;
-                gridRow.Expanded = true;
-                if (_filter.filterIsMatching(gridRow, _matcher) ==
+                row.Expanded = true;
+                if (_filter.filterIsMatching(row, _matcher) ==
                     MatchType.NotMatching)
                 {
                     continue;
@@ -56,7 +55,7 @@ namespace Vector.CANalyzer.SandGridFilter
                 else
                 {
                     _matchCounter++;
-                    yield return gridRow;
+                    yield return row;
                 }
             }
         }
