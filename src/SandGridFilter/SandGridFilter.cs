@@ -520,7 +520,7 @@ namespace Vector.CANalyzer.SandGridFilter
         /// <param name="e"></param>
         private void Filter_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (delayTimer.Enabled)
                     delayTimer.Enabled = false;
